@@ -39,8 +39,7 @@ namespace PowerShellRunCommand
                 stringBuilder.AppendLine(obj.ToString());
             }
 
-            var s = (stringBuilder.ToString());
-            Console.Write(s.Trim());
+            Console.Write(stringBuilder.ToString().Trim());
 
             Results.Clear();
             Results = null;
